@@ -1,0 +1,297 @@
+namespace ClipMe.WinForms.UI
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Runtime.InteropServices;
+    using System.Threading;
+    using System.Windows.Forms;
+
+
+    /// <summary>
+    /// Registers system-wide hotkeys against a hidden window and raises KeyPressed when one fires.
+    /// Ids start at 1 because the counter is incremented before each use.
+    /// </summary>
+    public sealed class KeyboardHook : IDisposable
+    {
+        private const   int                                _minIdValue = 0;
+        private readonly Window                            _window = new Window();
+        public           uint                              Win32ErrorCode;
+        private          int                               _currentId;
+        private readonly Dictionary<int, Hotkey>           _registeredHotkeys = new Dictionary<int, Hotkey>();
+        private          EventHandler<KeyPressedEventArgs> _KeyPressed;
+
+        /// <summary>
+        /// Forwards the hidden window's event so subscribers see this hook, not the window, as the
+        /// sender.
+        /// </summary>
+        public KeyboardHook()
+        {
+            EventHandler<KeyPressedEventArgs> eventHandler = null;
+            Window                            window       = _window;
+            if (eventHandler == null)
+            {
+                eventHandler = (sender, args) =>
+                    {
+                        if (_KeyPressed != null)
+                        {
+                            _KeyPressed.Invoke(this, args);
+                        }
+                    };
+            }
+
+            window.KeyPressed += eventHandler;
+        }
+
+
+        [DllImport("user32.dll", SetLastError = false)]
+        private static extern bool RegisterHotKey(IntPtr hWnd, int id, uint fsModifiers, uint vk);
+
+
+        [DllImport("user32.dll", SetLastError = false)]
+        private static extern bool UnregisterHotKey(IntPtr hWnd, int id);
+
+
+        [DllImport("kernel32.dll", SetLastError = false)]
+        public static extern uint GetLastError();
+
+
+        /// <summary>
+        /// The id is consumed even when registration fails, so ids are never reused here. Error
+        /// 1409 is reported separately from other failures.
+        /// </summary>
+        public RegisterHotKeyResult RegisterHotKey(ModifierKeys modifier, Keys key)
+        {
+            _currentId++;
+
+            bool hotkeyRegistered = RegisterHotKey(_window.Handle, _currentId, (uint) modifier, (uint) key);
+            // Read straight after the call, before any other API call can overwrite the thread's
+            // last error.
+            Win32ErrorCode = GetLastError();
+
+            if (!hotkeyRegistered)
+            {
+                const uint ERROR_HOTKEY_ALREADY_REGISTERED = 1409;
+                if (Win32ErrorCode == ERROR_HOTKEY_ALREADY_REGISTERED)
+                {
+                    return RegisterHotKeyResult.HotkeyAlreadyRegistered;
+                }
+
+                return RegisterHotKeyResult.Fail;
+            }
+
+            _registeredHotkeys.Add(_currentId, new Hotkey(modifier, key));
+            return RegisterHotKeyResult.Ok;
+        }
+
+
+        /// <summary>
+        /// Probes a combination by registering it, then releasing it at once on success. Failures
+        /// other than 1409 still count as available.
+        /// </summary>
+        public bool CheckHotKeyAvailability(ModifierKeys modifier, Keys key)
+        {
+            bool available = true;
+            _currentId++;
+
+            bool hotkeyRegistered = RegisterHotKey(_window.Handle, _currentId, (uint) modifier, (uint) key);
+            Win32ErrorCode = GetLastError();
+
+            if (!hotkeyRegistered)
+            {
+                const uint ERROR_HOTKEY_ALREADY_REGISTERED = 1409;
+                if (Win32ErrorCode == ERROR_HOTKEY_ALREADY_REGISTERED)
+                {
+                    available = false;
+                }
+            }
+
+            else
+            {
+                // Unregisters with the current id, then steps the counter back so the next
+                // registration reuses that id.
+                UnregisterHotKey(_window.Handle, _currentId--);
+            }
+            
+            return available;
+            
+        }
+
+
+
+
+
+
+        /// <summary>
+        /// Does nothing if the combination was never registered through this instance.
+        /// </summary>
+        public void UnregisterHotKey(ModifierKeys modifier, Keys key)
+        {
+            // SingleOrDefault throws if the same combination is stored twice.
+            KeyValuePair<int, Hotkey> hotkey = _registeredHotkeys.SingleOrDefault(keyValuePair =>
+                                                                                  keyValuePair.Value.Modifier == modifier
+                                                                                                              && keyValuePair.Value.Key == key);
+
+            // The default pair has id 0 and a null Hotkey, and no real registration uses id 0.
+            if (hotkey.Equals(default(KeyValuePair<int, Hotkey>)))
+            {
+                return;
+            }
+
+            UnregisterHotKey(_window.Handle, hotkey.Key);
+            _registeredHotkeys.Remove(hotkey.Key);
+        }
+
+
+        /// <summary>
+        ///     Fires when a registered hotkey is pressed.
+        /// </summary>
+        public event EventHandler<KeyPressedEventArgs> KeyPressed
+        {
+            // Lock-free add: if another thread changed the delegate between the read and the swap,
+            // the loop retries with the new value.
+            add
+            {
+                EventHandler<KeyPressedEventArgs> eventHandler = _KeyPressed;
+                EventHandler<KeyPressedEventArgs> eventHandler2;
+                do
+                {
+                    eventHandler2 = eventHandler;
+                    EventHandler<KeyPressedEventArgs> value2 = (EventHandler<KeyPressedEventArgs>) Delegate.Combine(eventHandler2, value);
+                    eventHandler = Interlocked.CompareExchange(ref _KeyPressed, value2, eventHandler2);
+                }
+                while (eventHandler != eventHandler2);
+            }
+
+            // Same retry loop as add, using Delegate.Remove.
+            remove
+            {
+                EventHandler<KeyPressedEventArgs> eventHandler = _KeyPressed;
+                EventHandler<KeyPressedEventArgs> eventHandler2;
+                do
+                {
+                    eventHandler2 = eventHandler;
+                    EventHandler<KeyPressedEventArgs> value2 = (EventHandler<KeyPressedEventArgs>) Delegate.Remove(eventHandler2, value);
+                    eventHandler = Interlocked.CompareExchange(ref _KeyPressed, value2, eventHandler2);
+                }
+                while (eventHandler != eventHandler2);
+            }
+        }
+
+
+        /// <summary>
+        ///     Storage for the hotkey that should be registered.
+        /// </summary>
+        public class Hotkey
+        {
+            public ModifierKeys Modifier;
+
+            public Keys Key;
+
+
+            public Hotkey(ModifierKeys modifierKeys, Keys key)
+            {
+                Modifier = modifierKeys;
+                Key      = key;
+            }
+        }
+
+
+        /// <summary>
+        ///     Represents the window that is used internally to capture the Windows messages.
+        /// </summary>
+        private class Window : NativeWindow, IDisposable
+        {
+            /// <summary>
+            /// 786 is WM_HOTKEY (0x0312).
+            /// </summary>
+            private static int                _WM_HOTKEY = 786;
+            private        EventHandler<KeyPressedEventArgs> _KeyPressed;
+
+            /// <summary>
+            /// The handle is created up front so Handle is valid for RegisterHotKey right after
+            /// construction.
+            /// </summary>
+            public Window() => this.CreateHandle(new CreateParams());
+
+
+            protected override void WndProc(ref Message m)
+            {
+                // The base handler runs first, and every message, hotkey or not, still gets
+                // default handling.
+                base.WndProc(ref m);
+
+                // Check if we got a hot key pressed.
+                if (m.Msg == _WM_HOTKEY)
+                {
+                    // Get the keyboard key.
+                    var                key       = (Keys) (((int) m.LParam >> 16) & 0xFFFF);
+
+                    // Get the modifier.
+                    ModifierKeys modifier = (ModifierKeys) ((int) m.LParam & 0xFFFF);
+
+                    // Invoke the event to notify the parent.
+                    if (_KeyPressed != null)
+                    {
+                        // lParam carries the virtual key in its high word and the modifiers in its
+                        // low word. For example, 0x00430002 gives key 0x43 and modifier 2.
+                        _KeyPressed(this, new KeyPressedEventArgs(modifier, key));
+                    }
+                }
+            }
+
+
+            public event EventHandler<KeyPressedEventArgs> KeyPressed
+            {
+                add
+                {
+                    EventHandler<KeyPressedEventArgs> eventHandler = _KeyPressed;
+                    EventHandler<KeyPressedEventArgs> eventHandler2;
+                    do
+                    {
+                        eventHandler2 = eventHandler;
+                        EventHandler<KeyPressedEventArgs> value2 = (EventHandler<KeyPressedEventArgs>) Delegate.Combine(eventHandler2, value);
+                        eventHandler = Interlocked.CompareExchange(ref _KeyPressed, value2, eventHandler2);
+                    }
+                    while (eventHandler != eventHandler2);
+                }
+
+                remove
+                {
+                    EventHandler<KeyPressedEventArgs> eventHandler = _KeyPressed;
+                    EventHandler<KeyPressedEventArgs> eventHandler2;
+                    do
+                    {
+                        eventHandler2 = eventHandler;
+                        EventHandler<KeyPressedEventArgs> value2 = (EventHandler<KeyPressedEventArgs>) Delegate.Remove(eventHandler2, value);
+                        eventHandler = Interlocked.CompareExchange(ref _KeyPressed, value2, eventHandler2);
+                    }
+                    while (eventHandler != eventHandler2);
+                }
+            }
+
+
+            public void Dispose() => this.DestroyHandle();
+        }
+
+
+        /// <summary>
+        /// Hotkeys are bound to the window handle, so they are released before the handle is
+        /// destroyed.
+        /// </summary>
+        public void Dispose()
+        {
+            // Unregister all the registered hot keys.
+            foreach (KeyValuePair<int, Hotkey> kvp in _registeredHotkeys)
+            {
+                UnregisterHotKey(_window.Handle, kvp.Key);
+            }
+
+            // Clear the collection of hotkeys.
+            _registeredHotkeys.Clear();
+
+            // Dispose the message window.
+            _window.Dispose();
+        }
+    }
+}
