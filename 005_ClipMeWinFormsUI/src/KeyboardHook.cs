@@ -210,9 +210,9 @@ namespace ClipMe.WinForms.UI
 
             /// <summary>
             /// The handle is created up front so Handle is valid for RegisterHotKey right after
-            /// construction.
+            /// construction. Mono's X11 backend needs a non-null caption.
             /// </summary>
-            public Window() => this.CreateHandle(new CreateParams());
+            public Window() => this.CreateHandle(new CreateParams { Caption = string.Empty });
 
 
             protected override void WndProc(ref Message m)
@@ -271,7 +271,21 @@ namespace ClipMe.WinForms.UI
             }
 
 
-            public void Dispose() => this.DestroyHandle();
+            /// <summary>
+            /// Mono's X11 backend destroys only the windows of controls, so there the handle is
+            /// released instead and its window ends with the process.
+            /// </summary>
+            public void Dispose()
+            {
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    this.ReleaseHandle();
+                }
+                else
+                {
+                    this.DestroyHandle();
+                }
+            }
         }
 
 

@@ -1,0 +1,9 @@
+namespace ClipMe.WinForms.UI
+{
+    public enum RegisterHotKeyResult
+    {
+        Ok,
+        Fail,
+        HotkeyAlreadyRegistered
+    }
+}
