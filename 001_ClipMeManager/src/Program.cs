@@ -17,6 +17,10 @@ namespace ClipMe.Manager {
         internal static void Main() {
             Application.EnableVisualStyles();
             HotKeysHook = new KeyboardHook();
+            // The stored hotkeys, in the form that every SettingsWindow handler registers them.
+            foreach (UserSettings.Hotkey hotkey in new[] { UserSettings.Instance.OpenManagerHotkey, UserSettings.Instance.EnabledHotkey }) {
+                HotKeysHook.RegisterHotKey((ModifierKeys) (hotkey.Key1 | hotkey.Key2), (Keys) hotkey.Key3);
+            }
 
             Application.Run(new SettingsWindow());
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -73,6 +74,38 @@ namespace ClipMe.Tests
         internal static T Find<T>(Control window, string name) where T : Control
         {
             return (T) window.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Raises KeyUp on the control as a key released in it does.
+        /// </summary>
+        internal static void KeyUp(Control control, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                           .Invoke(control, new object[] { new KeyEventArgs(key) });
+        }
+
+        /// <summary>
+        /// Runs action and returns the texts of the message boxes it showed, each closed at once.
+        /// </summary>
+        internal static List<string> MessageBoxesDuring(Action action)
+        {
+            List<string> texts = new List<string>();
+            using (Timer timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        texts.Add((string) box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+
+            return texts;
         }
     }
 }
