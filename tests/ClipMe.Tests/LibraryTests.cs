@@ -1,10 +1,14 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using ClipMe.Common;
 using ClipMe.Common.Log;
 using ClipMe.Localization;
 using ClipMe.Model;
+using ClipMe.WinForms.UI;
 using Xunit;
 
 namespace ClipMe.Tests
@@ -62,6 +66,42 @@ namespace ClipMe.Tests
 
             Assert.Equal(44, strings.Length);
             Assert.All(strings, property => Assert.False(string.IsNullOrWhiteSpace((string) property.GetValue(null)), property.Name));
+        }
+
+        [Fact]
+        public void ImageMenuItemIsNeverSelected()
+        {
+            using (Form form = new Form())
+            {
+                MenuStrip menu = new MenuStrip();
+                ToolStripImage image = new ToolStripImage();
+                menu.Items.Add(image);
+                form.Controls.Add(menu);
+                form.Show();
+
+                image.Select();
+
+                Assert.False(image.Selected);
+            }
+        }
+
+        [Fact]
+        public void ActionRunsOnTheFormsThreadOnlyOnceItHasAHandle()
+        {
+            using (Form form = new Form())
+            {
+                int ranOn = 0;
+                form.ExecuteOnUIThread(() => ranOn = -1);
+                form.Show();
+                Task.Run(() => form.ExecuteOnUIThread(() => ranOn = Thread.CurrentThread.ManagedThreadId)).Wait();
+                for (int wait = 0; wait < 100 && ranOn == 0; wait++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, ranOn);
+            }
         }
     }
 }
