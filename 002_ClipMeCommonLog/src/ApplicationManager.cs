@@ -16,7 +16,7 @@ namespace ClipMe.Common
         /// <summary>
         /// The folder of this application under the user's application-data folder.
         /// </summary>
-        public static string ApplicationDataFolder
+        internal static string ApplicationDataFolder
         {
             get
             {
@@ -24,7 +24,7 @@ namespace ClipMe.Common
             }
         }
 
-        public static string ApplicationLogFileName
+        internal static string ApplicationLogFileName
         {
             get
             {
