@@ -1,11 +1,14 @@
 /*
  * Stand-in for the Windows functions that ClipMe.WinForms.UI calls through user32.dll and
- * kernel32.dll, which Mono on Linux does not have. It keeps the system-wide hotkey table and
- * the last error for RegisterHotKey, UnregisterHotKey and GetLastError; SendMessage accepts
- * every message and returns 0 (the list view under Mono is Mono's own).
+ * kernel32.dll, which Mono on Linux does not have. It keeps the system-wide hotkey table for
+ * RegisterHotKey and UnregisterHotKey, which leave their error code in the thread's errno as
+ * Windows leaves it in the thread's last error: Mono saves errno right after a call declared
+ * with SetLastError, and GetLastError returns errno as it stands when it is called.
+ * SendMessage accepts every message and returns 0 (the list view under Mono is Mono's own).
  * The ClipMe.WinForms.UI project builds it into libuser32.so beside its assembly, and
  * ClipMe.WinForms.UI.dll.config maps the DllImport names to it.
  */
+#include <errno.h>
 #include <stdint.h>
 
 #define MAX_HOTKEYS 256
@@ -22,22 +25,21 @@ struct hotkey {
 
 static struct hotkey hotkeys[MAX_HOTKEYS];
 static int hotkey_count;
-static _Thread_local unsigned last_error;
 
 int RegisterHotKey(void *window, int id, unsigned modifiers, unsigned key)
 {
     for (int i = 0; i < hotkey_count; i++) {
         if (hotkeys[i].modifiers == modifiers && hotkeys[i].key == key) {
-            last_error = ERROR_HOTKEY_ALREADY_REGISTERED;
+            errno = ERROR_HOTKEY_ALREADY_REGISTERED;
             return 0;
         }
     }
     if (hotkey_count == MAX_HOTKEYS) {
-        last_error = ERROR_NOT_ENOUGH_MEMORY;
+        errno = ERROR_NOT_ENOUGH_MEMORY;
         return 0;
     }
     hotkeys[hotkey_count++] = (struct hotkey) { window, id, modifiers, key };
-    last_error = 0;
+    errno = 0;
     return 1;
 }
 
@@ -46,17 +48,17 @@ int UnregisterHotKey(void *window, int id)
     for (int i = 0; i < hotkey_count; i++) {
         if (hotkeys[i].window == window && hotkeys[i].id == id) {
             hotkeys[i] = hotkeys[--hotkey_count];
-            last_error = 0;
+            errno = 0;
             return 1;
         }
     }
-    last_error = ERROR_HOTKEY_NOT_REGISTERED;
+    errno = ERROR_HOTKEY_NOT_REGISTERED;
     return 0;
 }
 
 unsigned GetLastError(void)
 {
-    return last_error;
+    return errno;
 }
 
 intptr_t SendMessage(void *window, int message, intptr_t wParam, intptr_t lParam)

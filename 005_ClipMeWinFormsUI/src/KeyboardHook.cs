@@ -44,11 +44,11 @@ namespace ClipMe.WinForms.UI
         }
 
 
-        [DllImport("user32.dll", SetLastError = false)]
+        [DllImport("user32.dll", SetLastError = true)]
         private static extern bool RegisterHotKey(IntPtr hWnd, int id, uint fsModifiers, uint vk);
 
 
-        [DllImport("user32.dll", SetLastError = false)]
+        [DllImport("user32.dll", SetLastError = true)]
         private static extern bool UnregisterHotKey(IntPtr hWnd, int id);
 
 
@@ -65,9 +65,9 @@ namespace ClipMe.WinForms.UI
             _currentId++;
 
             bool hotkeyRegistered = RegisterHotKey(_window.Handle, _currentId, (uint) modifier, (uint) key);
-            // Read straight after the call, before any other API call can overwrite the thread's
-            // last error.
-            Win32ErrorCode = GetLastError();
+            // The runtime saves the thread's last error straight after the call, before its own
+            // calls can overwrite it.
+            Win32ErrorCode = (uint) Marshal.GetLastWin32Error();
 
             if (!hotkeyRegistered)
             {
@@ -95,7 +95,7 @@ namespace ClipMe.WinForms.UI
             _currentId++;
 
             bool hotkeyRegistered = RegisterHotKey(_window.Handle, _currentId, (uint) modifier, (uint) key);
-            Win32ErrorCode = GetLastError();
+            Win32ErrorCode = (uint) Marshal.GetLastWin32Error();
 
             if (!hotkeyRegistered)
             {
