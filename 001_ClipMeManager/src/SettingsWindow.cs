@@ -354,9 +354,8 @@ namespace ClipMe.Manager {
             TabPage t = this.tabControl.TabPages[e.Index];
             Rectangle r = this.tabControl.GetTabRect(e.Index);
             using (Font f = this.tabControl.SelectedIndex == e.Index ? new Font("Microsoft Sans Serif", 9, FontStyle.Bold) : new Font("Microsoft Sans Serif", 9, FontStyle.Regular))
-            using (StringFormat sf = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
-            using (StringFormat format = new StringFormat(sf)) {
-                g.DrawString(t.Text, f, Brushes.Black, r, format);
+            using (StringFormat sf = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center }) {
+                g.DrawString(t.Text, f, Brushes.Black, r, sf);
             }
         }
 
