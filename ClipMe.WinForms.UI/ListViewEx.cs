@@ -12,11 +12,10 @@ namespace ClipMe.WinForms.UI
         public const int                                         LVS_EX_SUBITEMIMAGES = 2;
         internal const  int                                      LVM_FIRST = 0x1000;
         /// <summary>
-        /// 4101 and 4102 are LVM_FIRST+5 and +6 (ANSI), and 4171 and 4172 are +75 and +76 (wide).
-        /// The message is chosen to match how LVITEM's string is marshalled.
+        /// The ANSI or the wide message, chosen to match how LVITEM's string is marshalled.
         /// </summary>
-        internal static readonly int                             LVM_GETITEM = Convert.ToInt32(Marshal.SystemDefaultCharSize == 1 ? 4101 : 4171);
-        internal static readonly int                             LVM_SETITEM = Convert.ToInt32(Marshal.SystemDefaultCharSize == 1 ? 4102 : 4172);
+        internal static readonly int                             LVM_GETITEM = Marshal.SystemDefaultCharSize == 1 ? LVM_GETITEMA : LVM_GETITEMW;
+        internal static readonly int                             LVM_SETITEM = Marshal.SystemDefaultCharSize == 1 ? LVM_SETITEMA : LVM_SETITEMW;
         internal const           int                             LVM_GETITEMA = (LVM_FIRST + 5);
         internal const           int                             LVM_GETITEMW = (LVM_FIRST + 75);
         internal const           int                             LVM_SETITEMA = (LVM_FIRST + 6);
@@ -63,10 +62,7 @@ namespace ClipMe.WinForms.UI
         {
             int    low     = IntLoWord(wLow);
             short  high    = IntLoWord(wHigh);
-            int    product = 0x10000 * high;
-            int    mkLong  = low | product;
-
-            return mkLong;
+            return low | (0x10000 * high);
         }
 
 
