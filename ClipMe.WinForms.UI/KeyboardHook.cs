@@ -19,7 +19,7 @@ namespace ClipMe.WinForms.UI
         public           uint                              Win32ErrorCode;
         private          int                               _currentId;
         private readonly Dictionary<int, Hotkey>           _registeredHotkeys = new Dictionary<int, Hotkey>();
-        private          EventHandler<KeyPressedEventArgs> _KeyPressed;
+        private          EventHandler<KeyPressedEventArgs> _keyPressed;
 
         /// <summary>
         /// Forwards the hidden window's event so subscribers see this hook, not the window, as the
@@ -27,20 +27,13 @@ namespace ClipMe.WinForms.UI
         /// </summary>
         public KeyboardHook()
         {
-            EventHandler<KeyPressedEventArgs> eventHandler = null;
-            Window                            window       = _window;
-            if (eventHandler == null)
-            {
-                eventHandler = (sender, args) =>
+            _window.KeyPressed += (sender, args) =>
+                {
+                    if (_keyPressed != null)
                     {
-                        if (_KeyPressed != null)
-                        {
-                            _KeyPressed.Invoke(this, args);
-                        }
-                    };
-            }
-
-            window.KeyPressed += eventHandler;
+                        _keyPressed.Invoke(this, args);
+                    }
+                };
         }
 
 
@@ -105,7 +98,6 @@ namespace ClipMe.WinForms.UI
                     available = false;
                 }
             }
-
             else
             {
                 // Unregisters with the current id, then steps the counter back so the next
@@ -114,12 +106,7 @@ namespace ClipMe.WinForms.UI
             }
             
             return available;
-            
         }
-
-
-
-
 
 
         /// <summary>
@@ -129,8 +116,7 @@ namespace ClipMe.WinForms.UI
         {
             // SingleOrDefault throws if the same combination is stored twice.
             KeyValuePair<int, Hotkey> hotkey = _registeredHotkeys.SingleOrDefault(keyValuePair =>
-                                                                                  keyValuePair.Value.Modifier == modifier
-                                                                                                              && keyValuePair.Value.Key == key);
+                keyValuePair.Value.Modifier == modifier && keyValuePair.Value.Key == key);
 
             // The default pair has id 0 and a null Hotkey, and no real registration uses id 0.
             if (hotkey.Equals(default(KeyValuePair<int, Hotkey>)))
@@ -152,29 +138,29 @@ namespace ClipMe.WinForms.UI
             // the loop retries with the new value.
             add
             {
-                EventHandler<KeyPressedEventArgs> eventHandler = _KeyPressed;
-                EventHandler<KeyPressedEventArgs> eventHandler2;
+                EventHandler<KeyPressedEventArgs> current = _keyPressed;
+                EventHandler<KeyPressedEventArgs> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<KeyPressedEventArgs> value2 = (EventHandler<KeyPressedEventArgs>) Delegate.Combine(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref _KeyPressed, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<KeyPressedEventArgs> combined = (EventHandler<KeyPressedEventArgs>) Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange(ref _keyPressed, combined, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
 
             // Same retry loop as add, using Delegate.Remove.
             remove
             {
-                EventHandler<KeyPressedEventArgs> eventHandler = _KeyPressed;
-                EventHandler<KeyPressedEventArgs> eventHandler2;
+                EventHandler<KeyPressedEventArgs> current = _keyPressed;
+                EventHandler<KeyPressedEventArgs> expected;
                 do
                 {
-                    eventHandler2 = eventHandler;
-                    EventHandler<KeyPressedEventArgs> value2 = (EventHandler<KeyPressedEventArgs>) Delegate.Remove(eventHandler2, value);
-                    eventHandler = Interlocked.CompareExchange(ref _KeyPressed, value2, eventHandler2);
+                    expected = current;
+                    EventHandler<KeyPressedEventArgs> remaining = (EventHandler<KeyPressedEventArgs>) Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange(ref _keyPressed, remaining, expected);
                 }
-                while (eventHandler != eventHandler2);
+                while (current != expected);
             }
         }
 
@@ -203,10 +189,10 @@ namespace ClipMe.WinForms.UI
         private class Window : NativeWindow, IDisposable
         {
             /// <summary>
-            /// 786 is WM_HOTKEY (0x0312).
+            /// The message a registered hotkey posts to its window.
             /// </summary>
-            private static int                _WM_HOTKEY = 786;
-            private        EventHandler<KeyPressedEventArgs> _KeyPressed;
+            private const  int                WM_HOTKEY = 0x0312;
+            private        EventHandler<KeyPressedEventArgs> _keyPressed;
 
             /// <summary>
             /// The handle is created up front so Handle is valid for RegisterHotKey right after
@@ -222,20 +208,20 @@ namespace ClipMe.WinForms.UI
                 base.WndProc(ref m);
 
                 // Check if we got a hot key pressed.
-                if (m.Msg == _WM_HOTKEY)
+                if (m.Msg == WM_HOTKEY)
                 {
                     // Get the keyboard key.
-                    var                key       = (Keys) (((int) m.LParam >> 16) & 0xFFFF);
+                    var key = (Keys) (((int) m.LParam >> 16) & 0xFFFF);
 
                     // Get the modifier.
                     ModifierKeys modifier = (ModifierKeys) ((int) m.LParam & 0xFFFF);
 
                     // Invoke the event to notify the parent.
-                    if (_KeyPressed != null)
+                    if (_keyPressed != null)
                     {
                         // lParam carries the virtual key in its high word and the modifiers in its
                         // low word. For example, 0x00430002 gives key 0x43 and modifier 2.
-                        _KeyPressed(this, new KeyPressedEventArgs(modifier, key));
+                        _keyPressed(this, new KeyPressedEventArgs(modifier, key));
                     }
                 }
             }
@@ -245,28 +231,28 @@ namespace ClipMe.WinForms.UI
             {
                 add
                 {
-                    EventHandler<KeyPressedEventArgs> eventHandler = _KeyPressed;
-                    EventHandler<KeyPressedEventArgs> eventHandler2;
+                    EventHandler<KeyPressedEventArgs> current = _keyPressed;
+                    EventHandler<KeyPressedEventArgs> expected;
                     do
                     {
-                        eventHandler2 = eventHandler;
-                        EventHandler<KeyPressedEventArgs> value2 = (EventHandler<KeyPressedEventArgs>) Delegate.Combine(eventHandler2, value);
-                        eventHandler = Interlocked.CompareExchange(ref _KeyPressed, value2, eventHandler2);
+                        expected = current;
+                        EventHandler<KeyPressedEventArgs> combined = (EventHandler<KeyPressedEventArgs>) Delegate.Combine(expected, value);
+                        current = Interlocked.CompareExchange(ref _keyPressed, combined, expected);
                     }
-                    while (eventHandler != eventHandler2);
+                    while (current != expected);
                 }
 
                 remove
                 {
-                    EventHandler<KeyPressedEventArgs> eventHandler = _KeyPressed;
-                    EventHandler<KeyPressedEventArgs> eventHandler2;
+                    EventHandler<KeyPressedEventArgs> current = _keyPressed;
+                    EventHandler<KeyPressedEventArgs> expected;
                     do
                     {
-                        eventHandler2 = eventHandler;
-                        EventHandler<KeyPressedEventArgs> value2 = (EventHandler<KeyPressedEventArgs>) Delegate.Remove(eventHandler2, value);
-                        eventHandler = Interlocked.CompareExchange(ref _KeyPressed, value2, eventHandler2);
+                        expected = current;
+                        EventHandler<KeyPressedEventArgs> remaining = (EventHandler<KeyPressedEventArgs>) Delegate.Remove(expected, value);
+                        current = Interlocked.CompareExchange(ref _keyPressed, remaining, expected);
                     }
-                    while (eventHandler != eventHandler2);
+                    while (current != expected);
                 }
             }
 
