@@ -203,10 +203,10 @@ namespace ClipMe.Manager {
                 return;
             }
 
-            // Only A to Z (Keys.A is 65, 90 is Keys.Z) and the top-row digits D0 to D9 (48 to 57)
-            // are accepted. Numpad digits and all other keys go to the warning branch.
-            bool isLetter = (e.KeyCode >= Keys.A && (int) e.KeyCode <= 90) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9);
-            if (isLetter) {
+            // Only A to Z and the top-row digits D0 to D9 are accepted. Numpad digits and all other
+            // keys go to the warning branch.
+            bool isLetterOrDigit = (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9);
+            if (isLetterOrDigit) {
                 if (!Program.HotKeysHook.CheckHotKeyAvailability((ModifierKeys) (UserSettings.Instance.OpenManagerHotkey.Key1 | UserSettings.Instance.OpenManagerHotkey.Key2), e.KeyCode)) {
                     // The text box has already taken the typed character, so it is rewritten with
                     // the stored key.
@@ -320,8 +320,8 @@ namespace ClipMe.Manager {
             }
 
             // Same accepted range as the open-manager key: A to Z and D0 to D9.
-            bool isLetter = (e.KeyCode >= Keys.A && (int)e.KeyCode <= 90) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9);
-            if (isLetter) {
+            bool isLetterOrDigit = (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9);
+            if (isLetterOrDigit) {
                 if (!Program.HotKeysHook.CheckHotKeyAvailability((ModifierKeys)(UserSettings.Instance.EnabledHotkey.Key1 | UserSettings.Instance.EnabledHotkey.Key2), e.KeyCode)) {
                     this.textBoxEnabledHotkey3.Text = ((char)UserSettings.Instance.EnabledHotkey.Key3).ToString(System.Globalization.CultureInfo.InvariantCulture);
                     MessageBox.Show(Strings.HotkeyAlreadyTaken);
